@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty test component with no behaviour.
+/// </summary>
+public class TestScene : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnGUI()
+    {
+
+    }
+}
