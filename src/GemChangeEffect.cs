@@ -11,9 +11,9 @@ public class GemChangeEffect : MonoBehaviour
 
     public void PlayGemChangeEffect(int diff)
     {
-        // Zero shows as "-0" because only positive diffs get "+". Example: 5 gives "+5", and -3
-        // gives "-3".
-        dynamicLabel.text = (diff > 0 ? "+" : "-") + Math.Abs(diff).ToString();
+        // A change of zero is no loss, so only negative diffs get "-". Example: 5 gives "+5", 0
+        // gives "+0", and -3 gives "-3".
+        dynamicLabel.text = (diff >= 0 ? "+" : "-") + Math.Abs(diff).ToString();
 
         InternalPlayEffect();
     }

@@ -15,7 +15,7 @@ public class ReflectiveCollision : MonoBehaviour
 	private Vector2 preVelocity2D;
 
 	public Rigidbody optional_rigidbody3D;
-	private Vector2 preVelocity3D;
+	private Vector3 preVelocity3D;
 
 	public event Action<Vector3> OnReflectEvent;
 

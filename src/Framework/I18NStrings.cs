@@ -7,10 +7,6 @@ namespace Framework
         private static readonly Dictionary<string, string> AllStrings = new Dictionary<string, string>()
             {
 				{ "", "" },
-                { "", "" },
-                { "", "" },
-                { "", "" },
-                { "", "" },
             };
 
         /// <summary>

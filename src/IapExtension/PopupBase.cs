@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace IapExtension
+{
+	public class PopupBase : MonoBehaviour
+	{
+		public void Hide()
+		{
+			NGUITools.SetActive(gameObject, false);
+		}
+	}
+}
