@@ -152,10 +152,15 @@ namespace UnityEngine
 				component.awoken = true;
 				Send(component, "Awake", null);
 			}
-			if (!(component is Behaviour) || ((Behaviour)component).enabled)
+			if (Enabled(component))
 			{
 				Send(component, "OnEnable", null);
 			}
+		}
+
+		internal static bool Enabled(Component component)
+		{
+			return !(component is Behaviour) || ((Behaviour)component).enabled;
 		}
 
 		/// <summary>

@@ -123,7 +123,7 @@ namespace UnityEngine
 				{
 					Engine.Wake(component);
 				}
-				else if (!(component is Behaviour) || ((Behaviour)component).enabled)
+				else if (Engine.Enabled(component))
 				{
 					Engine.Send(component, "OnDisable", null);
 				}
