@@ -57,9 +57,9 @@ public class Player : MonoBehaviour
 		
 	public void GetCloseTo( Vector3 target, float speed )
 	{
-		// Force scales with mass, so acceleration is this.speed times the offset whatever the
+		// Force scales with mass, so acceleration is speed times the offset whatever the
 		// mass. An offset of 2 with speed 100 gives 200 units/s².
-		this.gameObject.GetComponent<Rigidbody2D>().AddForce( this.speed * 
+		this.gameObject.GetComponent<Rigidbody2D>().AddForce( speed * 
 			this.gameObject.GetComponent<Rigidbody2D>().mass * (target - this.gameObject.transform.position));
 	}
 }
