@@ -63,7 +63,7 @@ public class RectShape : MonoBehaviour
 	}
 
 	//Chase or avoid target gameobject.
-	void HandleOnReflectEvent( Vector3 hitNormal )
+	void HandleOnReflectEvent( Vector3 reflectVelocity )
 	{
 		// target must be set even for None, because toTarget is read first. Any throw is caught
 		// and logged by ReflectiveCollision.

@@ -61,8 +61,6 @@ public class ReflectiveCollision : MonoBehaviour
 				var reflectVelocity = (Vector2)Vector3.Reflect (preVelocity2D, cIn.contacts [0].normal);
 				rb2d.velocity = reflectVelocity;
 
-				// Passes the reflected velocity, even though handlers name this parameter
-				// hitNormal.
 				OnReflect (reflectVelocity);
 			}
 		}
@@ -83,7 +81,7 @@ public class ReflectiveCollision : MonoBehaviour
 		}
 	}
 
-	void OnReflect(Vector3 hitNormal)
+	void OnReflect(Vector3 reflectVelocity)
 	{
 		if (OnReflectEvent != null) 
 		{
@@ -91,7 +89,7 @@ public class ReflectiveCollision : MonoBehaviour
 			// callback.
 			try 
 			{
-				OnReflectEvent (hitNormal);
+				OnReflectEvent (reflectVelocity);
 			} 
 			catch (Exception e) 
 			{
