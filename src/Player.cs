@@ -39,7 +39,7 @@ public class Player : MonoBehaviour
 	public void Explode()
 	{
 		NGUITools.SetActive (explosion.gameObject, true);
-		GameManager.Instance.PlaySound ("hit");
+		GameManager.Instance.PlaySound (Constants.HIT);
 
 		// Zeroing velocity stops the body where it was hit.
 		this.GetComponent<Rigidbody2D> ().velocity = Vector2.zero;
